@@ -29,22 +29,22 @@ public class SlugcatOutWithSeeuagain : BaseUnityPlugin
         string id = $"{self.abstractCreature.ID}_{self.abstractCreature.type}";
         // Threshold sits one unit below the negated room range; with the default range it is
         // floored at -100 when wall climbing, else -300.
-        float f = -self.bodyChunks[0].restrictInRoomRange + 1f;
+        float threshold = -self.bodyChunks[0].restrictInRoomRange + 1f;
         if (self != null && self.bodyChunks[0].restrictInRoomRange == self.bodyChunks[0].defaultRestrictInRoomRange)
         {
             if (self.bodyMode == Player.BodyModeIndex.WallClimb)
             {
-                f = Mathf.Max(f, -100);
+                threshold = Mathf.Max(threshold, -100);
             }
             else
             {
-                f = Mathf.Max(f, -300);
+                threshold = Mathf.Max(threshold, -300);
             }
         }
         // Plays only if this creature has not played yet, is below the threshold, not in water
         // reaching near the bottom, not flying while conscious and not in an
         // out-of-bounds-protected challenge.
-        if (!played.Contains(id) && self.bodyChunks[0].pos.y < f && !(self.room.water && !self.room.waterInverted && self.room.defaultWaterLevel >= -10) && 
+        if (!played.Contains(id) && self.bodyChunks[0].pos.y < threshold && !(self.room.water && !self.room.waterInverted && self.room.defaultWaterLevel >= -10) && 
             !(self.Template.canFly && !self.Stunned && !self.dead ) &&
             !(self != null && self.room.game.IsArenaSession && self.room.game.GetArenaGameSession.chMeta != null && self.room.game.GetArenaGameSession.chMeta.oobProtect))
         {
