@@ -27,7 +27,7 @@ public class SlugcatOutWithSeeuagain : BaseUnityPlugin
     {
         // Key combines creature ID and type so each creature plays once per session.
         string id = $"{self.abstractCreature.ID}_{self.abstractCreature.type}";
-        // Threshold sits one unit below the negated room range; with the default range it is
+        // Threshold sits one unit above the negated room range; with the default range it is
         // floored at -100 when wall climbing, else -300.
         float threshold = -self.bodyChunks[0].restrictInRoomRange + 1f;
         if (self != null && self.bodyChunks[0].restrictInRoomRange == self.bodyChunks[0].defaultRestrictInRoomRange)
